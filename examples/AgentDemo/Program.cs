@@ -7,7 +7,6 @@
 using System;
 using System.ServiceModel;
 using System.Threading;
-using Fendavel.MInfraIS2;
 using Fendavel.MInfraIS2.Proxy;
 
 namespace Fendavel.MInfraIS2.AgentDemo
