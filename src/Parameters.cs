@@ -48,7 +48,7 @@ namespace Fendavel.MInfraIS2
 
     #region AgentPrioChange 
 
-    [DataContract(Namespace = "Fendavel.MInfraIS2!")]
+    [DataContract(Namespace = "Fendavel.MInfraIS2")]
     sealed public class PrioChange
     {
 

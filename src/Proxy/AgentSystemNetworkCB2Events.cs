@@ -103,7 +103,7 @@ namespace Fendavel.MInfraIS2.Proxy
                     if (SyncEventEventList.Count > 0)
                     {
 
-                        foreach (SyncEventEventHandler Single in SyncEventEventList)
+                        foreach (SyncEventEventHandler Single in SyncEventEventList.ToArray())
                         {
                             try
                             {
@@ -202,7 +202,7 @@ namespace Fendavel.MInfraIS2.Proxy
                 {
                     if (AllSyncEventsFiredEventList.Count > 0)
                     {
-                        foreach (AllSyncEventsFiredEventHandler Single in AllSyncEventsFiredEventList)
+                        foreach (AllSyncEventsFiredEventHandler Single in AllSyncEventsFiredEventList.ToArray())
                         {
                             try
                             {
@@ -297,7 +297,7 @@ namespace Fendavel.MInfraIS2.Proxy
                 {
                     if (ChangeEventEventList.Count > 0)
                     {
-                        foreach (ChangeEventEventHandler Single in ChangeEventEventList)
+                        foreach (ChangeEventEventHandler Single in ChangeEventEventList.ToArray())
                         {
                             try
                             {

@@ -26,7 +26,7 @@ namespace Fendavel.MInfraIS2.Tests
         }
 
         [Fact]
-        public void PrioChangeTextShowsLastThenActualPriority()
+        public void PrioChangeReadsThePeersNamespaceAndShowsLastThenActualPriority()
         {
             DateTime last = new DateTime(2026, 12, 1, 8, 0, 0), act = new DateTime(2026, 12, 1, 9, 0, 0);
             PrioChange change = new PrioChange { lastPrio = new AgentPrio(2), lastPrioDateTimeOfChange = last,
@@ -35,6 +35,9 @@ namespace Fendavel.MInfraIS2.Tests
             PrioChange back = Wire.RoundTrip(change);
 
             Assert.Equal("LastPrio: 2 LastChange: " + last + " ActPrio: 3 actChange: " + act, back.ToString());
+            Assert.Equal(change.ToString(), Wire.Read<PrioChange>("<PrioChange xmlns=\"Fendavel.MInfraIS2\"><actPrio><Prio>3</Prio></actPrio>"
+                + "<actPrioDateTimeOfChange>2026-12-01T09:00:00</actPrioDateTimeOfChange><lastPrio><Prio>2</Prio></lastPrio>"
+                + "<lastPrioDateTimeOfChange>2026-12-01T08:00:00</lastPrioDateTimeOfChange></PrioChange>").ToString());
             Assert.Equal("LastPrio:  LastChange: " + last + " ActPrio: 3 actChange: " + act,
                 new PrioChange { lastPrioDateTimeOfChange = last, actPrio = new AgentPrio(3), actPrioDateTimeOfChange = act }.ToString());
         }
