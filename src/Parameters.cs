@@ -110,13 +110,12 @@ namespace Fendavel.MInfraIS2
     {
 
         /// <summary>
-        /// With no reason given, the message ends in "Reason is: " because concatenating null adds
-        /// nothing.
+        /// With no reason given, the message ends in "Reason is: ".
         /// </summary>
         public AgentFault(AgentType Source)
         {
             _sourceAgent = Source;
-            _message = "AGENT ERROR. Source is: " + Source.ToString() + ". Reason is: " + null;
+            _message = "AGENT ERROR. Source is: " + Source.ToString() + ". Reason is: ";
         }
 
         public AgentFault(AgentType Source, string message)

@@ -93,13 +93,11 @@ namespace Fendavel.MInfraIS2.Arp
         }
         public override string ToString()
         {
-            string text = "";
-            object obj = text;
             // The object overload of string.Concat turns a null Ip or Mac into nothing instead of
             // throwing, and ToLongTimeString formats the time with the current culture.
-            text = string.Concat(new object[]
+            return string.Concat(new object[]
             {
-                obj,
+                "",
                 this.Ip,
                 "",
                 this.Mac,
@@ -108,7 +106,6 @@ namespace Fendavel.MInfraIS2.Arp
                 "",
                 this.TimeStamp.ToLongTimeString()
             });
-            return text;
         }
     }
 }

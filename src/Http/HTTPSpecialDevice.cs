@@ -99,12 +99,11 @@ namespace Fendavel.MInfraIS2.Http
             // Three cases: Success shows the detection type followed by the outcome, NotChecked
             // shows only the type, and every other outcome shows only the outcome, with the
             // detection type left out.
-            HttpReqResult result = this.HttpReqResult;
-            if (result == HttpReqResult.Success)
+            if (this.HttpReqResult == HttpReqResult.Success)
             {
                 return this.SpecialType.ToString() + "" + this.HttpReqResult.ToString();
             }
-            if (result == HttpReqResult.NotChecked)
+            if (this.HttpReqResult == HttpReqResult.NotChecked)
             {
                 return this.SpecialType.ToString() + "";
             }

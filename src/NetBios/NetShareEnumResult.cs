@@ -60,7 +60,6 @@ namespace Fendavel.MInfraIS2.NetBios
         public override string ToString()
         {
             StringBuilder szRet = new StringBuilder();
-            string szTemp = "";
             szRet.Append("IP: ");
             szRet.Append(IP);
             szRet.Append(" UNC: ");
@@ -78,8 +77,7 @@ namespace Fendavel.MInfraIS2.NetBios
             }
             szRet.Append("TimeStamp: ");
             szRet.Append(this.TimeStamp);
-            szTemp = szRet.ToString();
-            return szTemp;
+            return szRet.ToString();
         }
        
     }

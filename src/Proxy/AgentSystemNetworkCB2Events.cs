@@ -184,7 +184,7 @@ namespace Fendavel.MInfraIS2.Proxy
                 {
                     lock (_lock)
                     {
-                        bool bReturns = AllSyncEventsFiredEventList.Remove(value);
+                        AllSyncEventsFiredEventList.Remove(value);
                     }
                 }
             }
@@ -283,7 +283,7 @@ namespace Fendavel.MInfraIS2.Proxy
                 {
                     lock (_lock)
                     {
-                        bool bReturns = ChangeEventEventList.Remove(value);
+                        ChangeEventEventList.Remove(value);
                     }
                 }
             }
