@@ -28,12 +28,12 @@ namespace Fendavel.MInfraIS2.NetBios
         }
 
 
-        private NBNRPair[] _shares;
+        private NBNRPair[] _pairs;
         [DataMember(Order = 1)]
         public NBNRPair[] Pairs
         {
-            get { return _shares; }
-            set { _shares = value; }
+            get { return _pairs; }
+            set { _pairs = value; }
         }
 
 
