@@ -7,7 +7,6 @@
 using System;
 
 using Fendavel.MInfraIS2.Info;
-using Fendavel.MInfraIS2.Proxy;
 using Fendavel.MSystemHlp;
 
 
